@@ -598,6 +598,11 @@ namespace pribera
 			{
 				Thread.Sleep( 1000 );
 			}
+			// Form1.IPod is set before updateIPod fills the panes, under IPodLockObject, so taking the
+			// lock waits until it is done and the pictures found below are not cleared by it.
+			lock ( Form1.IPodLockObject )
+			{
+			}
 
 			// The stop flag is cleared on each new connection so that a stop request from an
 			// earlier device does not cancel the new search.

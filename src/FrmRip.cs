@@ -1118,9 +1118,9 @@ namespace pribera
             // Unregistered users see the registration form and no copy starts.
             if (!P5ProductInfoPane.GetInstance().IsRegistered)
             {
-                RegistrationForm frmRegister = new RegistrationForm();
-                frmRegister.ShowCountdown = false;
-                frmRegister.ShowDialog(this);
+                RegistrationFormPoppingUpDuringRip = new RegistrationForm();
+                RegistrationFormPoppingUpDuringRip.ShowCountdown = false;
+                RegistrationFormPoppingUpDuringRip.ShowDialog(this);
                 return;
             }
 

@@ -53,7 +53,7 @@ namespace pribera
         {
             try
             {
-                HttpWebRequest httpWebRequest = (HttpWebRequest)HttpWebRequest.Create("https://www.log-upload.example/file_upload.php");
+                HttpWebRequest httpWebRequest = (HttpWebRequest)HttpWebRequest.Create(Properties.Settings.Default.LogUploadUrl);
                 httpWebRequest.Method = "POST";
                 string boundary = "---------------------------4827543632391";
                 httpWebRequest.ContentType = "multipart/form-data; boundary=" + boundary;

@@ -42,7 +42,7 @@ namespace pribera
 
         /// <summary>
         /// The returned list holds every checked track. The count and size include only those with
-        /// RecoveryResult.NoStatus, so they describe work still left to do. For example, three
+        /// RecoveryResult.NotRecovered, so they describe work still left to do. For example, three
         /// checked tracks, one already recovered, give a list of 3 but a count of 2.
         /// </summary>
         public List<TrackAbstractBase> GetCheckedVideoFiles(out int totalCountVideoFiles, out ulong totalSizeVideoFiles)
@@ -56,7 +56,7 @@ namespace pribera
                 if (ta.Checked)
                 {
                     lstTracks.Add(ta);
-                    if (ta.Recovery == RecoveryResult.NoStatus)
+                    if (ta.Recovery == RecoveryResult.NotRecovered)
                     {
                         totalCountVideoFiles++;
                         totalSizeVideoFiles += (ulong)ta.FileSize;

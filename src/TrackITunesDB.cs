@@ -219,4 +219,15 @@ namespace pribera
         #endregion Constructor
     }
 
+    /// <summary>
+    /// A track of an iOS device's own music database, copied through the device's file system like
+    /// an iPod track. Unlike TrackITunesDBIPod it loads no artwork from the device.
+    /// </summary>
+    class TrackITunesDBIOS : TrackITunesDB
+    {
+        public TrackITunesDBIOS(Track track, FileCategories fileCategory) : base(track, fileCategory)
+        {
+        }
+    }
+
 }

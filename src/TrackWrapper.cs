@@ -1,5 +1,3 @@
-using Ripper30.ITunesBridgeClasses;
-using Ripper30.ITunesClassWrappers;
 using System.Collections.Generic;
 
 namespace pribera {

@@ -97,5 +97,14 @@ namespace pribera.Properties {
                 this["GR5RipToDirectory"] = value;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://www.log-upload.example/file_upload.php")]
+        public string LogUploadUrl {
+            get {
+                return ((string)(this["LogUploadUrl"]));
+            }
+        }
     }
 }

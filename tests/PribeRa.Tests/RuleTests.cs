@@ -1,0 +1,36 @@
+using System.Globalization;
+using Xunit;
+
+namespace pribera.Tests
+{
+    public class RuleTests
+    {
+        [Fact]
+        public void FileType_GoesByExtensionAndOnlyTheKindsSearchedFor()
+        {
+            DeepSearchOptions all = new DeepSearchOptions(true, true, true, true);
+            Assert.Equal(MultiMediaFileType.Pictures, new MultimediaFile("/DCIM/PHOTO.JPG").CheckFileType(all));
+            Assert.Equal(MultiMediaFileType.Video, new MultimediaFile("/a/clip.m4v").CheckFileType(all));
+            Assert.Equal(MultiMediaFileType.Books, new MultimediaFile("/a/book.pdf").CheckFileType(all));
+            Assert.Equal(MultiMediaFileType.Non, new MultimediaFile("/a/song.mp3").CheckFileType(new DeepSearchOptions(false, true, true, true)));
+            Assert.Equal(MultiMediaFileType.Non, new MultimediaFile("/a/notes.txt").CheckFileType(all));
+        }
+
+        [Fact]
+        public void Culture_IsTheChosenOneOrTheSystems()
+        {
+            string saved = Properties.Settings.Default.Culture;
+            try
+            {
+                Properties.Settings.Default.Culture = "zh-CN";
+                Assert.Equal("zh-CN", Loc.CultureSwitcher.GetCulture().Name);
+                Properties.Settings.Default.Culture = Globals.AutoDetect;
+                Assert.Equal(CultureInfo.InstalledUICulture, Loc.CultureSwitcher.GetCulture());
+            }
+            finally
+            {
+                Properties.Settings.Default.Culture = saved;
+            }
+        }
+    }
+}
