@@ -38,9 +38,6 @@ namespace pribera
 		private FrmRip frmRip;
 		private bool frmRipIsOpen = false;
 
-		[DllImport("user32.dll")]
-		public static extern bool UpdateWindow(IntPtr hWnd);
-
 		private System.Windows.Forms.Timer tmrUpdateScrubberBar = new System.Windows.Forms.Timer();
 
 		private int originalWidth = -1;
@@ -1373,7 +1370,7 @@ namespace pribera
 						}
 
 						// Repaint while resizing
-						UpdateWindow( this.Handle );
+						this.Update();
 					}
 				}
 			}

@@ -18,6 +18,7 @@ namespace pribera
         public P1PaneBase()
         {
             InitializeComponent();
+            tlpLists.RowStyles.Clear();
         }
 
         /// <summary>

@@ -19,6 +19,7 @@ namespace pribera
         public P22DetailsOverPicturePane()
         {
             InitializeComponent();
+            pnlDetails.RowStyles.Clear();
             picPicture.Dock = DockStyle.Fill;
             
             Resize += new EventHandler(P2DetailsOverPicturePane_Resize);

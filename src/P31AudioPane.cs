@@ -99,7 +99,7 @@ namespace pribera
             this.dgvTracks.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvTracks_CellDoubleClick);
             this.dgvTracks.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvTracks_CellEnter);
             this.dgvTracks.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.dgvTracks_CellFormatting);
-            this.dgvTracks.CellMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dgvTracks_CellMouseClick);
+            this.dgvTracks.ColumnHeaderMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dgvTracks_CellMouseClick);
             this.dgvTracks.CurrentCellDirtyStateChanged += new System.EventHandler(this.dgvTracks_CurrentCellDirtyStateChanged);
             this.dgvTracks.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.dgvTracks_DataError);
             // 

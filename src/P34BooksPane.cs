@@ -540,7 +540,7 @@ namespace pribera
             this.dgvTracks.TabIndex = 0;
             this.dgvTracks.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvTracks_CellDoubleClick);
             this.dgvTracks.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvTracks_CellEnter);
-            this.dgvTracks.CellMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dgvTracks_CellMouseClick);
+            this.dgvTracks.ColumnHeaderMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dgvTracks_CellMouseClick);
             this.dgvTracks.CurrentCellDirtyStateChanged += new System.EventHandler(this.dgvTracks_CurrentCellDirtyStateChanged);
             this.dgvTracks.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.dgvTracks_DataError);
             // 

@@ -1,7 +1,9 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -77,6 +79,29 @@ namespace pribera.Tests
             program.OnUi(() => player.PauseTrack());
             Assert.True(player.IsPaused);
             Assert.False(program.OnUi(() => player.PlayTrack(Path.Combine(program.Root, "missing.mp3"))));
+        }
+
+        [Fact]
+        public void ClickOnTheTitleHeader_SortsByTitleAndAgainReversed()
+        {
+            P31AudioPane pane = P31AudioPane.GetInstance();
+            DataGridView grid = (DataGridView)pane.Controls.Find("dgvTracks", true)[0];
+            TrackAbstractBase[] tracks = P12VideoListsPane.GetInstance().SelectedVideoList.Concat(P11AudioListsPane.GetInstance().SelectedTracklist).ToArray();
+            Func<string[]> titles = () => program.OnUi(() => grid.Rows.Cast<DataGridViewRow>().Select(r => ((TrackAbstractBase)r.DataBoundItem).Title).ToArray());
+            Action clickTitleHeader = () => program.OnUi(() =>
+            {
+                Rectangle header = grid.GetCellDisplayRectangle(grid.Columns.Cast<DataGridViewColumn>().Single(c => c.DataPropertyName == "Title").Index, -1, false);
+                MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, header.X + 5, header.Y + 5, 0);
+                foreach (string handler in new[] { "OnMouseDown", "OnMouseClick", "OnMouseUp" })
+                    typeof(DataGridView).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { click });
+            });
+            program.OnUi(() => pane.SetTracks(tracks));
+            string[] ascending = tracks.OrderBy(t => t.SortTitle).Select(t => t.Title).ToArray();
+
+            clickTitleHeader();
+            Assert.Equal(ascending, titles());
+            clickTitleHeader();
+            Assert.Equal(Enumerable.Reverse(ascending), titles());
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System.Globalization;
+using System.Threading;
 using Xunit;
 
 namespace pribera.Tests
@@ -20,16 +21,20 @@ namespace pribera.Tests
         public void Culture_IsTheChosenOneOrTheSystems()
         {
             string saved = Properties.Settings.Default.Culture;
+            CultureInfo savedUICulture = Thread.CurrentThread.CurrentUICulture;
             try
             {
                 Properties.Settings.Default.Culture = "zh-CN";
-                Assert.Equal("zh-CN", Loc.CultureSwitcher.GetCulture().Name);
+                Thread.CurrentThread.CurrentUICulture = Loc.CultureSwitcher.GetCulture();
+                Assert.Equal("zh-CN", Thread.CurrentThread.CurrentUICulture.Name);
+                Assert.Equal("音频", Loc.S.P0Audio);
                 Properties.Settings.Default.Culture = Globals.AutoDetect;
                 Assert.Equal(CultureInfo.InstalledUICulture, Loc.CultureSwitcher.GetCulture());
             }
             finally
             {
                 Properties.Settings.Default.Culture = saved;
+                Thread.CurrentThread.CurrentUICulture = savedUICulture;
             }
         }
     }
