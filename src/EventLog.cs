@@ -53,6 +53,7 @@ namespace pribera
         {
             // Clearing the instance lets the next ShowWindow create a fresh form.
             singletonInstance = null;
+            LogWriter.NewLogAdded -= new EventHandler(LogWriter_NewLogAdded);
         }
 
         private void EventLog_Load(object sender, EventArgs e)

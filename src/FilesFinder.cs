@@ -168,7 +168,7 @@ namespace pribera
                                     // Handle here. Just check if it can be opened
                                     try
                                     {
-                                        Manzana.IOSDeviceFile.OpenRead(Form1.IOSDeviceForDeepSearch, filePath);
+                                        Manzana.IOSDeviceFile.OpenRead(Form1.IOSDeviceForDeepSearch, filePath).Close();
                                         // Dictionary.Add throws on a repeated path. The catch logs
                                         // it and the first entry is kept.
                                         PicturesFound.Add(filePath, size);

@@ -20,6 +20,9 @@ namespace pribera
 		// must synchronize to access IPod
 		public static object IPodLockObject = new object();
 		public static IPod IPod = null;
+		// Set when loading the connected device failed, so the iOS connect handler stops waiting
+		// for it; cleared when the device goes.
+		private volatile bool iPodLoadFailed = false;
 
 		private SplitterPanel _p1;
 		private SplitterPanel _p2;
@@ -312,8 +315,8 @@ namespace pribera
 					// device in place.
 					Form1.IPod = iPod;
 					Form1.IPod.AssertIsWritable();   // throws an exception if it is not writable
-					// The lock taken here is released in closeForm, after SaveChanges. Any other
-					// exit path that drops the device does not release it.
+					// The lock taken here is released in closeForm, after SaveChanges, or in the
+					// catch below when loading fails. A disconnect does not release it.
 					Form1.IPod.AcquireLock();
 
 					var sb = new StringBuilder( "Form1.updateIPod()" );
@@ -396,9 +399,18 @@ namespace pribera
 			}
 			catch ( Exception ex )
 			{
-				// Any failure while loading leaves no device set. IsIPodConnected then reports
-				// false and the P0 buttons fall back to the device info tab.
-				IPod = null;
+				// Any failure while loading leaves no device set and releases its lock.
+				// IsIPodConnected then reports false and the P0 buttons fall back to the device
+				// info tab.
+				lock ( Form1.IPodLockObject )
+				{
+					if ( IPod != null )
+					{
+						IPod.ReleaseLock();
+					}
+					IPod = null;
+				}
+				this.iPodLoadFailed = true;
 				LogWriter.LogException( "Failed to recognize the connected iPod", ex );
 			}
 		}
@@ -429,9 +441,9 @@ namespace pribera
 					this.Invoke( m );
 				}
 			}
-			catch ( Exception )
+			catch ( Exception ex )
 			{
-				LogWriter.LogHandledException( "Failed to load iPod images." );
+				LogWriter.LogException( "Failed to load iPod images.", ex );
 			}
 		}
 
@@ -492,6 +504,7 @@ namespace pribera
 			{
 				Form1.IPod = null;
 			}
+			this.iPodLoadFailed = false;
 			this.resetCheckboxes();
 		}
 
@@ -591,9 +604,14 @@ namespace pribera
 			LogWriter.LogProgress( "Form1.iOSDeviceForDeepSearch_Connect()" );
 
 			// For some reason, this event handler is called before the SharePodLib finishes. SharePodLib is required for IOSDeepSearcher to work.
-			while ( Form1.IPod == null )
+			while ( Form1.IPod == null && !this.iPodLoadFailed )
 			{
 				Thread.Sleep( 1000 );
+			}
+			// A device that failed to load has nothing to search.
+			if ( Form1.IPod == null )
+			{
+				return;
 			}
 			// Form1.IPod is set before updateIPod fills the panes, under IPodLockObject, so taking the
 			// lock waits until it is done and the pictures found below are not cleared by it.

@@ -1080,6 +1080,7 @@ namespace pribera
             // turns red, but ripping is still allowed.
             if (destinationRootFreeSpace > (totalAllAudioFilesSize + totalNotRecoveredVideoFilesSize + totalNotRecoveredPicturesSize + totalNotRecoveredBooksSize))
             {
+                lblDriveFreeSpace.ResetForeColor();
                 lblDriveFreeSpace.Text = String.Format("{0} {1} {2} {3}", destinationRoot, S.P7Drive_has, destinationRootFreeSpaceString, S.P7Free_space);
             }
             else

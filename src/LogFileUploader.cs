@@ -75,15 +75,16 @@ namespace pribera
 
                 byte[] post = Encoding.UTF8.GetBytes(messagePost);
 
-                Stream stream = httpWebRequest.GetRequestStream();
-                stream.Write(pre, 0, pre.Length);
+                // The request body has to be closed before GetResponse sends the request, and
+                // it is closed also when a write fails.
+                using (Stream stream = httpWebRequest.GetRequestStream())
+                {
+                    stream.Write(pre, 0, pre.Length);
 
-                stream.Write(file, 0, file.Length);
+                    stream.Write(file, 0, file.Length);
 
-                stream.Write(post, 0, post.Length);
-
-                // The request body has to be closed before GetResponse sends the request.
-                stream.Close();
+                    stream.Write(post, 0, post.Length);
+                }
                 using (WebResponse response = httpWebRequest.GetResponse())
                 {
 

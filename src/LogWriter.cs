@@ -109,7 +109,11 @@ namespace pribera
         {
             // "hh" is a 12-hour clock with no AM/PM, so 14:05:09 is written as 02:05:09.xxxx.
             String time = DateTime.Now.ToString("hh:mm:ss.ffff");
-            long memSize = Process.GetCurrentProcess().WorkingSet64;
+            long memSize;
+            using (Process process = Process.GetCurrentProcess())
+            {
+                memSize = process.WorkingSet64;
+            }
             // Memory is appended only when the working set changed since the last stamp. Otherwise
             // the stamp has just type and time, as in "@@Progress: T=02:05:09.1234".
             if (lastMemorySize != memSize)

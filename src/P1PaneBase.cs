@@ -31,6 +31,9 @@ namespace pribera
             {
                 this.Invoke((MethodInvoker)(() =>
                 {
+                    // The removed lists are disposed, so their window handles are released.
+                    for (int i = tlpLists.Controls.Count - 1; i >= 0; i--)
+                        tlpLists.Controls[i].Dispose();
                     tlpLists.Controls.Clear();
                 }));
             }
@@ -82,8 +85,10 @@ namespace pribera
 
         void btnFindMore_Click(object sender, EventArgs e)
         {
-            FrmDeepSearch deepSearchForm = new FrmDeepSearch();
-            deepSearchForm.ShowDialog(this);
+            using (FrmDeepSearch deepSearchForm = new FrmDeepSearch())
+            {
+                deepSearchForm.ShowDialog(this);
+            }
         }
 
         /// <summary>

@@ -197,8 +197,11 @@ namespace pribera
 
         public void PlayTrack()
         {
-            // This overload resumes the current movie and assumes a track has already been loaded.
-            // It reads Movie before the null check below.
+            // This overload resumes the current movie. Without QuickTime or a loaded track it does
+            // nothing.
+            if (axQTControl == null || axQTControl.Movie == null)
+                return;
+
             if (axQTControl.Movie.MIMEType.Contains("video"))
             {
                 BringToFront();

@@ -15,6 +15,7 @@ namespace pribera
         /// This flag is static, so showing or hiding details on one pane applies to every pane.
         /// </summary>
         private static bool ShowDetailsFlag = false;
+        private static readonly Font detailsFont = new System.Drawing.Font("Arial", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
         
         public P22DetailsOverPicturePane()
         {
@@ -59,13 +60,14 @@ namespace pribera
                 picPicture.BackgroundImageLayout = ImageLayout.Zoom;
             }
 
+            picPicture.Click -= new EventHandler(anywhere_Click);
             picPicture.Click += new EventHandler(anywhere_Click);
             picPicture.Refresh();
 
 
             // sets details label font
 
-            pnlDetails.Font = new System.Drawing.Font("Arial", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            pnlDetails.Font = detailsFont;
 
 
 
@@ -92,6 +94,7 @@ namespace pribera
 
             pnlDetails.ForeColor = System.Drawing.Color.White;
 
+            pnlDetails.Click -= new EventHandler(anywhere_Click);
             pnlDetails.Click += new EventHandler(anywhere_Click);
 
             
@@ -199,6 +202,7 @@ namespace pribera
         // show details without sliding animation
         void showDetailsWithoutSliding()
         {
+            pnlDetails.Visible = true;
             pnlDetails.Width = this.Width;
             pnlDetails.Height = this.Height;
             pnlDetails.Top = this.Height - pnlDetailsNeededHeight - 20;
@@ -209,16 +213,24 @@ namespace pribera
         // clears all the content
         public void ClearPane()
         {
-            // Invoke needs a window handle, so nothing is cleared before the control has one.
-            // Invoke also runs the clearing on the UI thread when called from another thread.
+            // Invoke needs a window handle, so before the control has one the clearing runs
+            // directly. Invoke runs the clearing on the UI thread when called from another thread.
+            MethodInvoker clear = new MethodInvoker(delegate()
+            {
+                picPicture.BackgroundImage = null;
+                // The removed labels are disposed, so their window handles are released.
+                for (int i = pnlDetails.Controls.Count - 1; i >= 0; i--)
+                    pnlDetails.Controls[i].Dispose();
+                pnlDetails.Controls.Clear();
+                pnlDetails.Height = 0;
+            });
             if (this.IsHandleCreated)
             {
-                this.Invoke(new MethodInvoker(delegate()
-                {
-                    picPicture.BackgroundImage = null;
-                    pnlDetails.Controls.Clear();
-                    pnlDetails.Height = 0;
-                }));
+                this.Invoke(clear);
+            }
+            else
+            {
+                clear();
             }
         }
     }

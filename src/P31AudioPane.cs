@@ -678,6 +678,8 @@ namespace pribera
 		{
 			// Skipping stays inside the grid: on the last row, forward does nothing, and there is
 			// no wrap-around. Setting CurrentCell also scrolls the row into view.
+			if (dgvTracks.CurrentRow == null)
+				return;
 			int nextIndex = dgvTracks.CurrentRow.Index + 1;
 			if (nextIndex < dgvTracks.Rows.Count)
 			{
@@ -691,6 +693,8 @@ namespace pribera
 		private void MusicControls_BackButtonPressed(object sender, EventArgs e)
 		{
 			// On the first row, back does nothing.
+			if (dgvTracks.CurrentRow == null)
+				return;
 			int nextIndex = dgvTracks.CurrentRow.Index - 1;
 			if (nextIndex >= 0)
 			{

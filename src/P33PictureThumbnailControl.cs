@@ -66,15 +66,20 @@ namespace pribera
         }
 
         /// <summary>
-        /// This loads at most once per assignment. A thumbnail carrying a non-null Tag hides the
-        /// checkbox and asks the owner to remove this picture. Invoke requires that the control's
-        /// handle already exists.
+        /// This loads at most once per assignment. The thumbnail is made on the calling thread and
+        /// shown on the UI thread. A thumbnail carrying a non-null Tag hides the checkbox and asks
+        /// the owner to remove this picture. Invoke requires that the control's handle already
+        /// exists.
         /// </summary>
         public void LoadPicture()
         {
             if (picThePicture.Image == null)
             {
-                picThePicture.Image = GRPicture.Thumbnail;
+                Image thumbnail = GRPicture.Thumbnail;
+                this.Invoke(new MethodInvoker(delegate()
+                {
+                    picThePicture.Image = thumbnail;
+                }));
                 if (GRPicture.Thumbnail.Tag != null)
                 {
                     this.Invoke(new MethodInvoker(delegate()

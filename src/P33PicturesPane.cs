@@ -60,7 +60,7 @@ namespace pribera
                 flp.AutoScroll = true;
                 flp.Dock = DockStyle.Fill;
                 flp.MouseEnter += new EventHandler(flpPictures_MouseEnter);
-                dictP13FLP.Add(p13PictureListControl, flp);
+                lock (dictP13FLP) dictP13FLP.Add(p13PictureListControl, flp);
                 Controls.Add(flp);
             }
             else
@@ -81,7 +81,7 @@ namespace pribera
                 Queue<PictureAbstractBase> queue = new Queue<PictureAbstractBase>();
                 foreach (var picture in p13PictureListControl.PictureList)
                     queue.Enqueue(picture);
-                dictP13GRPictureQueue.Add(p13PictureListControl, queue);
+                lock (dictP13GRPictureQueue) dictP13GRPictureQueue.Add(p13PictureListControl, queue);
             }
 
             // Each call starts a new thread. The lock in showPicturesForP13PLCThreadStart makes
@@ -100,19 +100,21 @@ namespace pribera
             lock (showPicturesForP13PLCThreadLocker)
             {
                 P13PictureListControl p13PLC = p13PictureListControl as P13PictureListControl;
-                FlowLayoutPanel flp = dictP13FLP[p13PLC];
+                FlowLayoutPanel flp;
+                lock (dictP13FLP) flp = dictP13FLP[p13PLC];
 
                 // Existing thumbnails are refreshed first. This stops early once the panel has
                 // been hidden by another selection.
                 foreach (P33PictureThumbnailControl p33PTC in flp.Controls)
                 {
                     p33PTC.UpdateCheckBox();
-                    p33PTC.UpdateBackgroundColor();
+                    p33PTC.Invoke(new MethodInvoker(p33PTC.UpdateBackgroundColor));
 
                     if (!flp.Visible) return;
                 }
 
-                Queue<PictureAbstractBase> queue = dictP13GRPictureQueue[p13PLC];
+                Queue<PictureAbstractBase> queue;
+                lock (dictP13GRPictureQueue) queue = dictP13GRPictureQueue[p13PLC];
                 while (queue.Count > 0)
                 {
                     PictureAbstractBase picture = queue.Dequeue();

@@ -307,8 +307,7 @@ namespace pribera
         #region public methods
 
         /// <summary>
-        /// Compares by reference against TrueValue. Tracks are data-bound, so a cell whose
-        /// TrueValue was never set may never match here.
+        /// A row counts when its bound check cell holds true.
         /// </summary>
         public bool AreBooksSelected
         {
@@ -318,7 +317,7 @@ namespace pribera
                 foreach (DataGridViewRow dgvRow in dgvTracks.Rows)
                 {
                     DataGridViewCheckBoxCell checkCell = (DataGridViewCheckBoxCell)dgvRow.Cells[0];
-                    if (checkCell.Value == checkCell.TrueValue)
+                    if (object.Equals(checkCell.Value, true))
                     {
                         yes = true;
                         break;

@@ -39,6 +39,7 @@ namespace pribera
             this.chkDigOption.Size = new Size(15, 14);
             this.chkDigOption.TabIndex = 0;
             this.chkDigOption.UseVisualStyleBackColor = true;
+            this.chkDigOption.Click += new EventHandler(this.chkDigOption_Click);
             this.picDigOption.BackgroundImageLayout = ImageLayout.Zoom;
             this.picDigOption.Location = new Point(0x1d, 0);
             this.picDigOption.Name = "picDigOption";
@@ -112,7 +113,7 @@ namespace pribera
 
         /// <summary>
         /// This handles clicks on the picture, the caption and the control itself. A direct click
-        /// on the tick box is not routed here, so it does not raise CheckedChanged.
+        /// on the tick box toggles it by itself and raises CheckedChanged in chkDigOption_Click.
         /// </summary>
         private void anywhere_Click(object sender, EventArgs e)
         {
@@ -120,6 +121,14 @@ namespace pribera
             if (this.CheckedChanged != null)
             {
                 // The event arguments are always null, so handlers must not read them.
+                this.CheckedChanged(this, null);
+            }
+        }
+
+        private void chkDigOption_Click(object sender, EventArgs e)
+        {
+            if (this.CheckedChanged != null)
+            {
                 this.CheckedChanged(this, null);
             }
         }

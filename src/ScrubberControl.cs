@@ -66,7 +66,7 @@ namespace pribera
             {
                 // Integer math truncates here. With span 100, 105 pixels reads back as 105 * 100 /
                 // 211 = 49, not 50.
-                int result = slider_position * (maxValue - minValue + 1) / 211;
+                int result = slider_position * (maxValue - minValue + 1) / 211 + minValue - 1;
                 return result;
             }
             set
@@ -77,7 +77,7 @@ namespace pribera
                 {
                     // value * 211 must fit in an int, so value must stay below about 10.1 million.
                     // For example, 50 with span 100 gives 105 pixels.
-                    int temp = value * 211 / (this.maxValue - minValue + 1);
+                    int temp = (value - minValue + 1) * 211 / (this.maxValue - minValue + 1);
                     slider_position = temp;
                     this.Invalidate();
                 }
@@ -90,14 +90,14 @@ namespace pribera
         {
             get
             {
-                int result = slider_position * (maxValue - minValue + 1) / 211;
+                int result = slider_position * (maxValue - minValue + 1) / 211 + minValue - 1;
                 return result;
             }
             set
             {
                 if (!bSliding)
                 {
-                    int temp = value * 211 / (this.maxValue - minValue + 1);
+                    int temp = (value - minValue + 1) * 211 / (this.maxValue - minValue + 1);
                     slider_position = temp;
                     this.Invalidate();
                 }
@@ -151,7 +151,9 @@ namespace pribera
         {
             if (allowDrag)
             {
-                this.slider_position = e.X - 5;
+                // Outside x 5..216 the knob stays where it was until the release clamps it.
+                if ((e.X > 5) && (e.X < 216))
+                    this.slider_position = e.X - 5;
                 bSliding = true;
             }
         }
@@ -188,8 +190,9 @@ namespace pribera
                     signalPositionChanged();
                     this.Invalidate();
                 }
-                bSliding = false;
             }
+            // A release always ends the drag, also when recovery progress turned dragging off.
+            bSliding = false;
         }
     }
 }

@@ -57,18 +57,22 @@ namespace pribera
             this.Source = filePathWithTheBeginingSlash;
             // Probe read of up to 32 KB to test access. Only IOException is caught; any other
             // exception leaves the constructor.
+            IOSDeviceFile fileStream = null;
             try
             {
-                IOSDeviceFile fileStream = IOSDeviceFile.OpenRead(Form1.IOSDeviceForDeepSearch, this.Source);
+                fileStream = IOSDeviceFile.OpenRead(Form1.IOSDeviceForDeepSearch, this.Source);
                 byte[] data = new byte[32768]; 
                 fileStream.Read(data, 0, data.Length);
-                fileStream.Close();
                 CanReadFromIOSDevice = true;
             }
             catch (IOException)
             {
                 CanReadFromIOSDevice = false;
                 LogWriter.LogHandledException(string.Format("IOSFileCopier: Failed to open file {0}.", this.Source));
+            }
+            finally
+            {
+                if (fileStream != null) fileStream.Close();
             }
             this.Title = this.SortTitle = Path.GetFileName(this.Source);
             // Must come before loadTagsAndArtwork, which parses the copy at Destination. Before
@@ -145,18 +149,27 @@ namespace pribera
                 }
                 if (fileStream == null) return;
 
-                FileStream destFileStream = System.IO.File.OpenWrite(Destination);
-                byte[] data = new byte[32768];
-                int bytesRead = fileStream.Read(data, 0, data.Length);
-                while (bytesRead > 0)
+                FileStream destFileStream = null;
+                try
                 {
-                    destFileStream.Write(data, 0, bytesRead);
-                    // Reports bytes written so far against the size from the device listing.
-                    fireFileCopyProgressEvent(FileSize, destFileStream.Length);
-                    bytesRead = fileStream.Read(data, 0, data.Length);
+                    destFileStream = System.IO.File.OpenWrite(Destination);
+                    byte[] data = new byte[32768];
+                    int bytesRead = fileStream.Read(data, 0, data.Length);
+                    while (bytesRead > 0)
+                    {
+                        destFileStream.Write(data, 0, bytesRead);
+                        // Reports bytes written so far against the size from the device listing.
+                        fireFileCopyProgressEvent(FileSize, destFileStream.Length);
+                        bytesRead = fileStream.Read(data, 0, data.Length);
+                    }
                 }
-                fileStream.Close();
-                destFileStream.Close();
+                finally
+                {
+                    // Both streams are closed also when a read or write fails, so the copy is
+                    // not left locked.
+                    fileStream.Close();
+                    if (destFileStream != null) destFileStream.Close();
+                }
                 #endregion
 
                 // The tags can only be read now that a local copy exists.

@@ -180,6 +180,11 @@ namespace pribera
             {
                 LogWriter.LogException("TrackITunesDBIOS: failed to copy track from " + FilePath + " to " + Destination, err);
             }
+            finally
+            {
+                if (Form1.IPod != null)
+                    Form1.IPod.FileSystem.FileCopyProgress -= new SharePodLib.IPodDevice.FileSystems.FileCopyProgressHandler(FileSystem_FileCopyProgress);
+            }
         }
 
         void FileSystem_FileCopyProgress(long fileLength, long bytesTransferred)

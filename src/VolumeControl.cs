@@ -104,6 +104,7 @@ namespace pribera
                 // put the knob off the track.
                 slider_position = Convert.ToInt32((((double)value) / 100) * (216 - 5) + 5);
                 signalVolumeChanged();
+                Invalidate();
             }
         }
 
@@ -150,12 +151,13 @@ namespace pribera
         bool bSliding = false;
 
         /// <summary>
-        /// Pressing only starts a drag. VolumeChanged and the repaint come from the next move or
-        /// release inside the range.
+        /// Pressing only starts a drag; a press inside the range also moves the knob there.
+        /// VolumeChanged and the repaint come from the next move or release inside the range.
         /// </summary>
         void VolumeControl_MouseDown(object sender, MouseEventArgs e)
         {
-            slider_position = e.X;
+            if (e.X > 5 && e.X < 216)
+                slider_position = e.X;
             bSliding = true;
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -29,6 +30,16 @@ namespace pribera.Tests
         private string ripped(params string[] path)
         {
             return Path.Combine(new[] { program.RipDir, ProgramFixture.Serial }.Concat(path).ToArray());
+        }
+
+        private static T find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true)[0];
+        }
+
+        private static void click(Control control)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
         }
 
         [Fact]
@@ -72,6 +83,8 @@ namespace pribera.Tests
             TrackAbstractBase track = P11AudioListsPane.GetInstance().SelectedTracklist[0];
             FrmRipOneFile.RipTrack(track);
             P21QuickTimeWrapper player = program.OnUi(() => new P21QuickTimeWrapper());
+            program.OnUi(() => player.PlayTrack()); // nothing loaded yet: resuming does nothing
+            Assert.False(player.IsPlaying);
 
             Assert.True(program.OnUi(() => player.PlayTrack(track.Destination)));
             Assert.True(player.IsPlaying);
@@ -79,6 +92,53 @@ namespace pribera.Tests
             program.OnUi(() => player.PauseTrack());
             Assert.True(player.IsPaused);
             Assert.False(program.OnUi(() => player.PlayTrack(Path.Combine(program.Root, "missing.mp3"))));
+
+            // Forward and back do nothing while the track list is empty.
+            MusicControls controls = find<MusicControls>(program.Form, "musicControls");
+            program.OnUi(() =>
+            {
+                P31AudioPane.GetInstance().SetTracks(new TrackAbstractBase[0]);
+                controls.ShowPauseButton();
+                click(find<Control>(controls, "picForward"));
+                click(find<Control>(controls, "picBack"));
+                controls.ShowPlayButton();
+            });
+
+            // A volume set by the program repaints the slider.
+            VolumeControl volume = find<VolumeControl>(program.Form, "volumeControl");
+            bool repainted = false;
+            program.OnUi(() =>
+            {
+                volume.Invalidated += (sender, e) => repainted = true;
+                volume.Volume = 80;
+                volume.Volume = 50;
+            });
+            Assert.True(repainted);
+        }
+
+        [Fact]
+        public void Details_ShowOverThePictureOfEveryPane()
+        {
+            P22DetailsOverPicturePane mainPane = find<P22DetailsOverPicturePane>(program.Form, "p22DetailsOverPicturePane");
+            List<string> details = new List<string> { "Title: alpha", "File size: 1 KB" };
+            bool[] shown = program.OnUi(() =>
+            {
+                P22DetailsOverPicturePane otherPane = new P22DetailsOverPicturePane();
+                Form host = new Form();
+                host.Controls.Add(otherPane);
+                host.Show();
+                otherPane.UpdateContent(null, details);
+                Control panel = find<Control>(otherPane, "pnlDetails");
+                Control oldLabel = panel.Controls[0];
+                mainPane.ToggleShowDetailsFlag();
+                otherPane.UpdateContent(null, details);
+                bool[] result = { panel.Visible, oldLabel.IsDisposed };
+                mainPane.ToggleShowDetailsFlag();
+                host.Close();
+                return result;
+            });
+
+            Assert.Equal(new[] { true, true }, shown);
         }
 
         [Fact]
@@ -126,6 +186,12 @@ namespace pribera.Tests
             {
                 FrmDeepSearch form = new FrmDeepSearch();
                 form.Show();
+                // Unticking every row disables Start; ticking a box itself enables it again.
+                foreach (Control caption in form.Controls.Find("lblDigOption", true))
+                    click(caption);
+                Assert.False(find<Button>(form, "btnStartDeepSearch").Enabled);
+                click(find<CheckBox>(form, "chkDigOption"));
+                Assert.True(find<Button>(form, "btnStartDeepSearch").Enabled);
                 form.StartDeepSearch(new DeepSearchOptions(true, true, true, true));
                 return form;
             });
@@ -168,12 +234,29 @@ namespace pribera.Tests
         public void CopiedBook_IsAtItsDestination()
         {
             TrackAbstractBase book = P14BookListsPane.GetInstance().SelectedBookList[0];
+            TrackAbstractBase song = P11AudioListsPane.GetInstance().SelectedTracklist[0];
+            song.CopyToDestinationAndRecheckRecoveryStatus();
+            int songProgress = 0;
+            song.FileCopyProgress += (length, done) => songProgress++;
 
             book.CopyToDestinationAndRecheckRecoveryStatus();
+
+            Assert.Equal(0, songProgress);
 
             Assert.Equal(ripped("Book", "iTunes", "manual(2000).pdf"), book.Destination);
             Assert.Equal(2000, new FileInfo(book.Destination).Length);
             Assert.Equal(RecoveryResult.RecoveredSuccessfullyInPCFileSystem, book.Recovery);
+
+            // A ticked book counts as selected in the books grid.
+            bool selected = program.OnUi(() =>
+            {
+                click(find<Control>(program.Form, "p0BtnBooks"));
+                book.Checked = true;
+                P34BooksPane.GetInstance().SetTracks(new[] { book });
+                return P34BooksPane.GetInstance().AreBooksSelected;
+            });
+            book.Checked = false;
+            Assert.True(selected);
         }
 
         [Fact]
@@ -199,6 +282,7 @@ namespace pribera.Tests
         public void UnpluggingAndPluggingIn_EmptiesAndRefillsThePanes()
         {
             string away = program.DeviceDir + ".away";
+            Control playlist = P11AudioListsPane.GetInstance().Controls[0].Controls[0];
             Directory.Move(program.DeviceDir, away);
             ProgramFixture.WaitFor(() => Form1.IPod == null && !Form1.IOSDeviceForDeepSearch.IsConnected, "the device to go");
             Assert.True(P11AudioListsPane.GetInstance().IsNew("/iTunes_Control/Music/F00/song.mp3"));
@@ -206,11 +290,19 @@ namespace pribera.Tests
             Directory.Move(away, program.DeviceDir);
             ProgramFixture.WaitFor(() => Form1.IPod != null && ProgramFixture.HasFindMoreButton(P11AudioListsPane.GetInstance()), "the device to come back");
             Assert.False(P11AudioListsPane.GetInstance().IsNew("/iTunes_Control/Music/F00/song.mp3"));
+            Assert.True(playlist.IsDisposed);
         }
 
         [Fact]
         public void LogUpload_PostsTheZippedLogsAndReadsTheServersAnswer()
         {
+            // A closed log window no longer listens for new log lines.
+            EventLog.ShowWindow();
+            EventLog logWindow = program.OnUi(() => Application.OpenForms.OfType<EventLog>().Single());
+            program.OnUi(() => logWindow.Close());
+            Delegate newLogAdded = (Delegate)typeof(LogWriter).GetField("NewLogAdded", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            Assert.DoesNotContain(logWindow, newLogAdded == null ? new object[0] : newLogAdded.GetInvocationList().Select(handler => handler.Target));
+
             HttpListener server = new HttpListener();
             server.Prefixes.Add("http://127.0.0.1:8767/");
             server.Start();
