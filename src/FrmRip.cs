@@ -849,15 +849,15 @@ namespace pribera
                 {
                     trackCount++;
 
-                    String trackName = iPodTrack.TrackKey;
+                    String trackKey = iPodTrack.TrackKey;
                     try
                     {
                         // A device track is matched only when its TrackKey is exactly equal to a
                         // key built above. Any difference in text or time format means no metadata
                         // is written for that track.
-                        if (iTunesAudioTracksWithAllValidMetadataDict.ContainsKey(trackName))
+                        if (iTunesAudioTracksWithAllValidMetadataDict.ContainsKey(trackKey))
                         {
-                            var iTunesTrack = iTunesAudioTracksWithAllValidMetadataDict[trackName];
+                            var iTunesTrack = iTunesAudioTracksWithAllValidMetadataDict[trackKey];
 
                             iTunesTrack.Comment = iPodTrack.Comment;
                             iTunesTrack.PlayedCount = iPodTrack.PlayCount;
@@ -867,16 +867,16 @@ namespace pribera
                             iTunesTrack.PlayedDate = iPodTrack.DateLastPlayed.DateTime;
                             iTunesTrack.VolumeAdjustment = iPodTrack.VolumeAdjustment;
 
-                            setPrompt(String.Format("{0}/{1}: {2} {3}", trackCount, recoveredAndSkippedTracksDict.Count, S.P7Metadata_recovered_for, trackName));
+                            setPrompt(String.Format("{0}/{1}: {2} {3}", trackCount, recoveredAndSkippedTracksDict.Count, S.P7Metadata_recovered_for, trackKey));
                         }
                         else
                         {
-                            setPrompt(String.Format("{0}/{1}: {2} {3}", trackCount, recoveredAndSkippedTracksDict.Count, S.P7Metadata_not_recovered_for, trackName));
+                            setPrompt(String.Format("{0}/{1}: {2} {3}", trackCount, recoveredAndSkippedTracksDict.Count, S.P7Metadata_not_recovered_for, trackKey));
                         }
                     }
                     catch (Exception)
                     {
-                        setPrompt(String.Format("{0}/{1}: {2} {3}", trackCount, recoveredAndSkippedTracksDict.Count, S.P7Metadata_recovery_failed_on, trackName));
+                        setPrompt(String.Format("{0}/{1}: {2} {3}", trackCount, recoveredAndSkippedTracksDict.Count, S.P7Metadata_recovery_failed_on, trackKey));
                     }
                 }
 
@@ -966,23 +966,22 @@ namespace pribera
             //Audio Files
             int notRecoveredAudioTracksCount = 0;
             int notRecoveredAudioTrackCountFromDeepSearch = 0;
-            UInt64 totalAudioFilesSize = 0;
-            UInt64 totalNotRecoveredAudioFilesSize = 0;
-            checkedAudioTracksFromITunesDB = P11AudioListsPane.GetInstance().GetCheckedAudioTracksFromITunesDB(out notRecoveredAudioTracksCount, out totalAudioFilesSize);
-            checkedAudioTracksFromDeepSearch = P11AudioListsPane.GetInstance().GetCheckedAudioTracksFromDeepSearch(out notRecoveredAudioTrackCountFromDeepSearch, out totalNotRecoveredAudioFilesSize);
+            UInt64 notRecoveredAudioFilesSize = 0;
+            UInt64 notRecoveredAudioFilesSizeFromDeepSearch = 0;
+            checkedAudioTracksFromITunesDB = P11AudioListsPane.GetInstance().GetCheckedAudioTracksFromITunesDB(out notRecoveredAudioTracksCount, out notRecoveredAudioFilesSize);
+            checkedAudioTracksFromDeepSearch = P11AudioListsPane.GetInstance().GetCheckedAudioTracksFromDeepSearch(out notRecoveredAudioTrackCountFromDeepSearch, out notRecoveredAudioFilesSizeFromDeepSearch);
             var audioFilesTotalCount = checkedAudioTracksFromITunesDB.Count + checkedAudioTracksFromDeepSearch.Count;
             var totalNotRecoveredAudioCount = notRecoveredAudioTracksCount + notRecoveredAudioTrackCountFromDeepSearch;
-            // The audio space figure adds the iTunes-database total size to the not-recovered size
-            // from the deep search. Video, pictures and books count only their not-recovered
-            // sizes.
-            var totalAllAudioFilesSize = totalAudioFilesSize + totalNotRecoveredAudioFilesSize;
+            // The audio space figure adds the not-recovered sizes from the iTunes database and from
+            // the deep search. Video, pictures and books count only their not-recovered sizes too.
+            var totalNotRecoveredAudioFilesSize = notRecoveredAudioFilesSize + notRecoveredAudioFilesSizeFromDeepSearch;
 
             String extraAudioFilesStatInfo = String.Empty;
             if (audioFilesTotalCount > 0)
             {
                 if (totalNotRecoveredAudioCount > 0)
                 {
-                    extraAudioFilesStatInfo = String.Format(", {0} {1} {2}", totalNotRecoveredAudioCount, S.P7Not_recovered_in, Helpers.GetFileSizeString(totalAllAudioFilesSize, 2));
+                    extraAudioFilesStatInfo = String.Format(", {0} {1} {2}", totalNotRecoveredAudioCount, S.P7Not_recovered_in, Helpers.GetFileSizeString(totalNotRecoveredAudioFilesSize, 2));
                 }
                 else
                 {
@@ -1078,7 +1077,7 @@ namespace pribera
             var destinationRootFreeSpaceString = Helpers.GetFileSizeString(destinationRootFreeSpace, 2);
             // The free space must be strictly greater than the needed bytes. If it isn't, the line
             // turns red, but ripping is still allowed.
-            if (destinationRootFreeSpace > (totalAllAudioFilesSize + totalNotRecoveredVideoFilesSize + totalNotRecoveredPicturesSize + totalNotRecoveredBooksSize))
+            if (destinationRootFreeSpace > (totalNotRecoveredAudioFilesSize + totalNotRecoveredVideoFilesSize + totalNotRecoveredPicturesSize + totalNotRecoveredBooksSize))
             {
                 lblDriveFreeSpace.ResetForeColor();
                 lblDriveFreeSpace.Text = String.Format("{0} {1} {2} {3}", destinationRoot, S.P7Drive_has, destinationRootFreeSpaceString, S.P7Free_space);

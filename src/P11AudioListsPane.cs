@@ -77,8 +77,7 @@ namespace pribera
         {
             bool isOldTrackFromITunesDB = this.dictTracksFromITunesDB.ContainsKey(trackSource);
             bool isOldTrackFromDeepSearch = this.dictTracksFromDeepSearch.ContainsKey(trackSource);
-            bool NeedAdd = (!isOldTrackFromITunesDB && !isOldTrackFromDeepSearch);
-            return NeedAdd;
+            return !isOldTrackFromITunesDB && !isOldTrackFromDeepSearch;
         }
 
         public void Init(PlaylistList lists)

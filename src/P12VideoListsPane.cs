@@ -45,10 +45,10 @@ namespace pribera
         /// RecoveryResult.NotRecovered, so they describe work still left to do. For example, three
         /// checked tracks, one already recovered, give a list of 3 but a count of 2.
         /// </summary>
-        public List<TrackAbstractBase> GetCheckedVideoFiles(out int totalCountVideoFiles, out ulong totalSizeVideoFiles)
+        public List<TrackAbstractBase> GetCheckedVideoFiles(out int notRecoveredCount, out ulong notRecoveredTotalSize)
         {
-            totalCountVideoFiles = 0;
-            totalSizeVideoFiles = 0;
+            notRecoveredCount = 0;
+            notRecoveredTotalSize = 0;
 
             List<TrackAbstractBase> lstTracks = new List<TrackAbstractBase>();
             foreach (TrackAbstractBase ta in dictAddedTracks.Values)
@@ -58,8 +58,8 @@ namespace pribera
                     lstTracks.Add(ta);
                     if (ta.Recovery == RecoveryResult.NotRecovered)
                     {
-                        totalCountVideoFiles++;
-                        totalSizeVideoFiles += (ulong)ta.FileSize;
+                        notRecoveredCount++;
+                        notRecoveredTotalSize += (ulong)ta.FileSize;
                     }
                 }
             }
@@ -73,8 +73,7 @@ namespace pribera
         /// </summary>
         public bool IsNew(string trackSource)
         {
-            bool yes = dictAddedTracks.ContainsKey(trackSource);
-            return (!yes);
+            return !dictAddedTracks.ContainsKey(trackSource);
         }
 
         /// <summary>
