@@ -147,7 +147,7 @@ namespace pribera
 			p34BooksPane.Parent = splitContainerLeftRight.Panel2;
 			p34BooksPane.Dock = DockStyle.Fill;
 			p34BooksPane.BorderStyle = BorderStyle.None;
-			p34BooksPane.SelectedBookChanged += p33BooksPane_SelectedBookChanged;
+			p34BooksPane.SelectedBookChanged += p34BooksPane_SelectedBookChanged;
 
 			p5MorePanel.Dock = DockStyle.Fill;
 			p5MorePanel.BorderStyle = BorderStyle.None;
@@ -1012,9 +1012,9 @@ namespace pribera
 
 		#endregion Event Handler for P33PicturesPane
 
-		#region Event Handler for P33BooksPane
+		#region Event Handler for P34BooksPane
 
-		private void p33BooksPane_SelectedBookChanged( object sender, EventArgs e )
+		private void p34BooksPane_SelectedBookChanged( object sender, EventArgs e )
 		{
 			if ( Form1.IPod == null )
 				return;
@@ -1025,7 +1025,7 @@ namespace pribera
 			}
 		}
 
-		#endregion Event Handler for P33BooksPane
+		#endregion Event Handler for P34BooksPane
 
 		#endregion p2 Method Handlers and Helpers
 
@@ -1127,7 +1127,7 @@ namespace pribera
 
 			// Fire events to force data to be reloaded
 			this.p14BookListsPane_SelectedBookListChanged( null, null );
-			this.p33BooksPane_SelectedBookChanged( null, null );
+			this.p34BooksPane_SelectedBookChanged( null, null );
 			this.SetPrompt( pribera.Loc.S.P9Double_click_copy_book, false );
 		}
 

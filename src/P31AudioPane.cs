@@ -99,7 +99,7 @@ namespace pribera
             this.dgvTracks.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvTracks_CellDoubleClick);
             this.dgvTracks.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvTracks_CellEnter);
             this.dgvTracks.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.dgvTracks_CellFormatting);
-            this.dgvTracks.ColumnHeaderMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dgvTracks_CellMouseClick);
+            this.dgvTracks.ColumnHeaderMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dgvTracks_ColumnHeaderMouseClick);
             this.dgvTracks.CurrentCellDirtyStateChanged += new System.EventHandler(this.dgvTracks_CurrentCellDirtyStateChanged);
             this.dgvTracks.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.dgvTracks_DataError);
             // 
@@ -584,7 +584,7 @@ namespace pribera
 		}
 
 
-		private void dgvTracks_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+		private void dgvTracks_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
 		{
 			// A row index of -1 is the header row, so only header clicks sort. The checkbox and
 			// destination headers have no sort.
@@ -695,12 +695,12 @@ namespace pribera
 			// On the first row, back does nothing.
 			if (dgvTracks.CurrentRow == null)
 				return;
-			int nextIndex = dgvTracks.CurrentRow.Index - 1;
-			if (nextIndex >= 0)
+			int previousIndex = dgvTracks.CurrentRow.Index - 1;
+			if (previousIndex >= 0)
 			{
-				dgvTracks.CurrentCell = dgvTracks.Rows[nextIndex].Cells[0];
-				dgvTracks.Rows[nextIndex].Selected = true;
-				setSelectedTrackAccordingToRowIndex(nextIndex);
+				dgvTracks.CurrentCell = dgvTracks.Rows[previousIndex].Cells[0];
+				dgvTracks.Rows[previousIndex].Selected = true;
+				setSelectedTrackAccordingToRowIndex(previousIndex);
 				this.PlaySelectedTrack(null, null);
 			}
 		}

@@ -430,7 +430,7 @@ namespace pribera
         /// Row index -1 is the header row. Clicking a header sorts by that column, and each further
         /// click on it flips the direction.
         /// </summary>
-        private void dgvTracks_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+        private void dgvTracks_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
             if (dgvTracks.Rows != null)
                 if (e.RowIndex == -1)
@@ -539,7 +539,7 @@ namespace pribera
             this.dgvTracks.TabIndex = 0;
             this.dgvTracks.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvTracks_CellDoubleClick);
             this.dgvTracks.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvTracks_CellEnter);
-            this.dgvTracks.ColumnHeaderMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dgvTracks_CellMouseClick);
+            this.dgvTracks.ColumnHeaderMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dgvTracks_ColumnHeaderMouseClick);
             this.dgvTracks.CurrentCellDirtyStateChanged += new System.EventHandler(this.dgvTracks_CurrentCellDirtyStateChanged);
             this.dgvTracks.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.dgvTracks_DataError);
             // 
