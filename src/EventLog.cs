@@ -106,11 +106,11 @@ namespace pribera
 
         private void btnUploadLogFiles_Click(object sender, EventArgs e)
         {
-            long l = 0;
+            long zipFileSize = 0;
             MessageBox.Show(
                 String.Format("{0}: {1} bytes", 
-                    LogFileUploader.UploadZippedGRLogFiles("Manually", out l) ? "Uploaded successfully" : "Failed to upload",
-                    l.ToString()));
+                    LogFileUploader.UploadZippedGRLogFiles("Manually", out zipFileSize) ? "Uploaded successfully" : "Failed to upload",
+                    zipFileSize.ToString()));
         }
 
         #region Windows Form Designer generated code

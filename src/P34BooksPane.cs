@@ -313,17 +313,17 @@ namespace pribera
         {
             get
             {
-                bool yes = false;
+                bool anyChecked = false;
                 foreach (DataGridViewRow dgvRow in dgvTracks.Rows)
                 {
                     DataGridViewCheckBoxCell checkCell = (DataGridViewCheckBoxCell)dgvRow.Cells[0];
                     if (object.Equals(checkCell.Value, true))
                     {
-                        yes = true;
+                        anyChecked = true;
                         break;
                     }
                 }
-                return yes;
+                return anyChecked;
             }
         }
 
@@ -413,13 +413,13 @@ namespace pribera
                 {
                     // The cell holds DestinationShownOnGUI. An empty value means there is no file
                     // on the PC yet, so Explorer is not opened.
-                    string cell = dgvTracks.Rows[e.RowIndex].Cells[e.ColumnIndex].Value as string;
-                    if (!string.IsNullOrEmpty(cell))
+                    string destinationPath = dgvTracks.Rows[e.RowIndex].Cells[e.ColumnIndex].Value as string;
+                    if (!string.IsNullOrEmpty(destinationPath))
                     {
-                        string folder = System.IO.Path.GetDirectoryName(cell);
+                        string folder = System.IO.Path.GetDirectoryName(destinationPath);
                         // The /select switch opens the folder in Explorer with the file
                         // highlighted. The quotes keep paths that contain spaces whole.
-                        string args = "/select, \"" + cell + "\"";
+                        string args = "/select, \"" + destinationPath + "\"";
                         System.Diagnostics.Process.Start("explorer.exe", args);
                     }
                 }
