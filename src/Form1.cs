@@ -373,7 +373,7 @@ namespace pribera
 							// Loading pictures runs on its own background thread, so the picture
 							// pane may still be filling after updateIPod returns.
 							Thread t = new Thread( loadIPodImages );
-							t.Name = string.Format( "Loading IPod Images" );
+							t.Name = "Loading IPod Images";
 							t.IsBackground = true;
 							t.Start();
 						}

@@ -1216,7 +1216,7 @@ namespace pribera
             {
                 return;
             }
-            setPrompt(String.Format(S.P7Recovery_ended));
+            setPrompt(S.P7Recovery_ended);
             setProgressBarValueToMaximum();
             showBtnOpenOutput();
         }

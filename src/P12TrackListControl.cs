@@ -33,7 +33,7 @@ namespace pribera
         public void SetIOSDeepSearchAudioTrackList(IOSDeepSearcher iOSDeepSearcher)
         {
             TrackList = iOSDeepSearcher.FilesFinder.AudioFilesFound.ToArray();
-            picIcon.BackgroundImage = (System.Drawing.Image)iOSDeepSearcher.AppIcon;
+            picIcon.BackgroundImage = iOSDeepSearcher.AppIcon;
             lblCaption.Text = string.Format("{0} ({1} {2})",
                                             iOSDeepSearcher.AppName,
                                             TrackList.Count(),
@@ -46,7 +46,7 @@ namespace pribera
         public void SetIOSDeepSearchVideoTrackList(IOSDeepSearcher iOSDeepSearcher)
         {
             TrackList = iOSDeepSearcher.FilesFinder.VideoFilesFound.ToArray();
-            picIcon.BackgroundImage = (System.Drawing.Image)iOSDeepSearcher.AppIcon;
+            picIcon.BackgroundImage = iOSDeepSearcher.AppIcon;
             lblCaption.Text = string.Format("{0} ({1} {2})",
                                             iOSDeepSearcher.AppName,
                                             TrackList.Count(),
@@ -57,7 +57,7 @@ namespace pribera
         public void SetIOSDeepSearchBookList(IOSDeepSearcher iOSDeepSearcher)
         {
             TrackList = iOSDeepSearcher.FilesFinder.BooksFound.ToArray();
-            picIcon.BackgroundImage = (System.Drawing.Image)iOSDeepSearcher.AppIcon;
+            picIcon.BackgroundImage = iOSDeepSearcher.AppIcon;
             lblCaption.Text = string.Format("{0} ({1} {2})",
                                             iOSDeepSearcher.AppName,
                                             TrackList.Count(),

@@ -211,10 +211,7 @@ namespace pribera
                 SendToBack();
             }
 
-            {
-                if (axQTControl != null)
-                    axQTControl.Movie.Play(1);
-            }
+            axQTControl.Movie.Play(1);
             IsPlaying = true;
             IsPaused = false;
         }

@@ -120,7 +120,7 @@ namespace pribera
                     PictureAbstractBase picture = queue.Dequeue();
 
                     P33PictureThumbnailControl p33PTC = new P33PictureThumbnailControl();
-                    p33PTC.Paint += new PaintEventHandler(p33PTC_Paint); ;
+                    p33PTC.Paint += new PaintEventHandler(p33PTC_Paint);
                     p33PTC.Click += new EventHandler(p33PTC_Click);
                     // The thumbnail is built on this worker thread, and only the Add is marshalled
                     // to the UI thread.
@@ -156,7 +156,7 @@ namespace pribera
                 {
                     if (p33PictureThumbnailControl.Location.Y > 0)
                     {
-                        startShowPicturesThread(sender as P33PictureThumbnailControl);
+                        startShowPicturesThread(p33PictureThumbnailControl);
                     }
                 }
             }

@@ -66,8 +66,7 @@ namespace pribera
             {
                 // Integer math truncates here. With span 100, 105 pixels reads back as 105 * 100 /
                 // 211 = 49, not 50.
-                int result = slider_position * (maxValue - minValue + 1) / 211 + minValue - 1;
-                return result;
+                return slider_position * (maxValue - minValue + 1) / 211 + minValue - 1;
             }
             set
             {
@@ -75,10 +74,9 @@ namespace pribera
                 // from under the mouse.
                 if (!bSliding)
                 {
-                    // value * 211 must fit in an int, so value must stay below about 10.1 million.
-                    // For example, 50 with span 100 gives 105 pixels.
-                    int temp = (value - minValue + 1) * 211 / (this.maxValue - minValue + 1);
-                    slider_position = temp;
+                    // (value - minValue + 1) * 211 must fit in an int, so it must stay below about
+                    // 10.1 million. For example, 50 with span 100 gives 105 pixels.
+                    slider_position = (value - minValue + 1) * 211 / (this.maxValue - minValue + 1);
                     this.Invalidate();
                 }
                 // Music progress lets the user seek by dragging.
@@ -90,15 +88,13 @@ namespace pribera
         {
             get
             {
-                int result = slider_position * (maxValue - minValue + 1) / 211 + minValue - 1;
-                return result;
+                return slider_position * (maxValue - minValue + 1) / 211 + minValue - 1;
             }
             set
             {
                 if (!bSliding)
                 {
-                    int temp = (value - minValue + 1) * 211 / (this.maxValue - minValue + 1);
-                    slider_position = temp;
+                    slider_position = (value - minValue + 1) * 211 / (this.maxValue - minValue + 1);
                     this.Invalidate();
                 }
                 // Recovery progress is display only, so dragging is turned off.
