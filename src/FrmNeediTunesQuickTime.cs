@@ -18,12 +18,12 @@ namespace pribera
         /// <summary>
         /// The second text, when given, is shown below the link.
         /// </summary>
-        public void SetTexts(string title, string message, string url, string url2)
+        public void SetTexts(string title, string message, string url, string afterDownloadText)
         {
             this.Text = title;
             lblMessage.Text = message;
             lnkDownload.Text = url;
-            lblAfterDownload.Text = url2;
+            lblAfterDownload.Text = afterDownloadText;
         }
 
         private void lnkDownload_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
