@@ -274,11 +274,11 @@ namespace pribera
                 // Fraction of the disk in use, from 0.0 to 1.0. For example, 3 GB free of 8 GB
                 // gives 1 - 0.375 = 0.625. Multiplying by 1.0 first forces floating point
                 // division, because two whole numbers would give 0.
-                double usedPercent = 1.0 - (Form1.IPod.FileSystem.AvailableFreeSpace * 1.0) / Form1.IPod.FileSystem.TotalSize;
+                double usedFraction = 1.0 - (Form1.IPod.FileSystem.AvailableFreeSpace * 1.0) / Form1.IPod.FileSystem.TotalSize;
 
                 // 240 matches the designer width of the bar and of its background, so 0.625 gives
                 // a bar 150 pixels wide.
-                int capacityBarWidth = (int)(usedPercent * 240.0);
+                int capacityBarWidth = (int)(usedFraction * 240.0);
 
                 this.Invoke((MethodInvoker)delegate
                 {

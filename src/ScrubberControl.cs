@@ -29,7 +29,7 @@ namespace pribera
         /// <summary>
         /// Matrix33 scales alpha, so a value of 1 draws every image fully opaque.
         /// </summary>
-        static float imageTransparency = 1F;
+        static float imageOpacity = 1F;
         /// <summary>
         /// This is the knob offset in pixels, from 0 to 211; MouseUp clamps to this range.
         /// </summary>
@@ -119,7 +119,7 @@ namespace pribera
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            colorMatrix.Matrix33 = imageTransparency;
+            colorMatrix.Matrix33 = imageOpacity;
 
             imageAttributes.SetColorMatrix(colorMatrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
 

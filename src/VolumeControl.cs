@@ -108,12 +108,12 @@ namespace pribera
             }
         }
 
-        private static float imageTransparency = 1.0f;
+        private static float imageOpacity = 1.0f;
 
         protected override void OnPaint(PaintEventArgs e)
         {
             // Matrix33 scales alpha, so 1.0 draws the bitmaps fully opaque.
-            colorMatrix.Matrix33 = imageTransparency;
+            colorMatrix.Matrix33 = imageOpacity;
             imageAttributes.SetColorMatrix(colorMatrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
 
             slider_background_rect.Width = slider_background.Width;
